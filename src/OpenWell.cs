@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class openwell : MonoBehaviour
+{
+
+
+    public GameObject PositionCheck;
+    public bool right = true;
+   
+
+    /// <summary>
+    /// Slides sideways at 2 units per second, scaled by game speed, once the linked positioncheck
+    /// has seen the player.
+    /// </summary>
+    void Update()
+    {
+
+
+        if (PositionCheck.GetComponent<positioncheck>().WellOn)
+            if (right)
+            {
+
+                Vector3 Se = new Vector3(2f, 0f, 0f);
+                Se = Se * Time.deltaTime * ButtonScript.speed;
+                transform.Translate(Se);
+            }
+            else if (!right)
+            {
+                Vector3 Se = new Vector3(-2f, 0f, 0f);
+                Se = Se * Time.deltaTime * ButtonScript.speed;
+                transform.Translate(Se);
+            }
+    }
+}

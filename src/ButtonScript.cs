@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using GranUnityPlugin_Security;
-using GranmonsterSDK;
 
 public class ButtonScript : MonoBehaviour
 {
@@ -278,6 +276,7 @@ public class ButtonScript : MonoBehaviour
             RequestEventReward("Play5");
         }
         GameManager.startbuttonclicksound = true;
+        timestart = 1;
         System.GC.Collect();
         SceneManager.LoadScene("ver 0.0.0");
         
@@ -286,6 +285,7 @@ public class ButtonScript : MonoBehaviour
     public void MenuScene()
     {
         GameManager.buttonclicksound = true;
+        Time.timeScale = 1;
         SceneManager.LoadScene("main sence");
     }
 
@@ -341,6 +341,7 @@ public class ButtonScript : MonoBehaviour
     {
         FinshScore.moneyGet = true;
         GameManager.buttonclicksound = true;
+        Time.timeScale = 1;
         SceneManager.LoadScene("main sence");
     }
     public void SetUpButton()

@@ -50,9 +50,9 @@ public class MapAddScripts : MonoBehaviour
             Maps_3[i] = Map_3.GetChild(i);
         }
 
-        // PlayerPrefs "PlayerSet" counts from 1, so the child index is one less; a stored 0 or a
-        // missing key gives index -1 and throws.
-        Instantiate(Players[PlayerPrefs.GetInt("PlayerSet")-1], new Vector3(0, -3.3f, 0), Quaternion.identity);
+        // PlayerPrefs "PlayerSet" counts from 1, so the child index is one less; a missing key
+        // flies ship 1.
+        Instantiate(Players[PlayerPrefs.GetInt("PlayerSet", 1)-1], new Vector3(0, -3.3f, 0), Quaternion.identity);
     }
 
     void Update()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using granmonster;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 
 /// <summary>
 /// Sets up the coin shop button, registers one product per exchange with Unity IAP, and starts

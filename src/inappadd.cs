@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 
 public class inappadd : MonoBehaviour, IStoreListener
 {
@@ -61,7 +60,7 @@ public class inappadd : MonoBehaviour, IStoreListener
     {
         switch (args.purchasedProduct.definition.id)
         {
-            case noads:
+            case playerobject:
                 PlayerList.GcoinBuyobj = true;
                 break;
         }
@@ -100,7 +99,7 @@ public class inappadd : MonoBehaviour, IStoreListener
             Debug.Log("no ads");
         }
         
-        return PurchaseProcessingResult.Complete;
+        return Processpurchase(args);
     }
 
     public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class AddManager : MonoBehaviour
+{
+    public static bool PlayerRespwan;
+    public static float GameOverAddtimer;
+    public static int gameplay;
+
+    /// <summary>
+    /// The respawn button on the PlayerDie panel; PlayerScripts puts the ship back.
+    /// </summary>
+    public void RespwanButton()
+    {
+        PlayerRespwan = true;
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ShotScripts : MonoBehaviour
+{
+    public int damage = 1;
+    public bool isEnemyShot;
+}

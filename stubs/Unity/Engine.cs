@@ -107,13 +107,13 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.deltaTime = FrameStep * Time.timeScale;
-            foreach (MonoBehaviour m in Live())
+            foreach (MonoBehaviour m in Scene<MonoBehaviour>())
                 if (!m.started && Live(m))
                 {
                     m.started = true;
                     Send(m, "Start");
                 }
-            foreach (MonoBehaviour m in Live())
+            foreach (MonoBehaviour m in Scene<MonoBehaviour>())
                 if (m.started && Live(m))
                     Send(m, "Update");
             now += Time.deltaTime;
@@ -132,7 +132,7 @@ namespace UnityEngine
             }
             if (Time.timeScale > 0)
             {
-                foreach (MonoBehaviour m in Live())
+                foreach (MonoBehaviour m in Scene<MonoBehaviour>())
                     if (m.started && Live(m))
                         Send(m, "FixedUpdate");
                 foreach (Rigidbody2D body in Scene<Rigidbody2D>())
@@ -143,12 +143,10 @@ namespace UnityEngine
             Flush();
         }
 
-        static IEnumerable<T> Scene<T>()
+        static List<T> Scene<T>()
         {
             return objects.Where(g => g.InScene && g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
         }
-
-        static List<MonoBehaviour> Live() { return Scene<MonoBehaviour>().ToList(); }
 
         static bool Live(MonoBehaviour m) { return m.enabled && m.gameObject.InScene && m.gameObject.activeInHierarchy && !m.destroyed; }
 
@@ -248,7 +246,7 @@ namespace UnityEngine
 
         internal static T Clone<T>(T original) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
+            GameObject source = original.Owner;
             var map = new Dictionary<Object, Object>();
             GameObject copy = Copy(source, map);
             copy.name = source.name + "(Clone)";

@@ -24,7 +24,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             T copy = Engine.Clone(original);
-            Transform t = copy is GameObject g ? g.transform : ((Component)(Object)copy).transform;
+            Transform t = copy.Owner.transform;
             t.position = position;
             t.angle = rotation.EulerZ();
             return copy;
@@ -36,13 +36,15 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject g = target as GameObject ?? ((Component)target).gameObject;
-            g.kept = true;
+            target.Owner.kept = true;
         }
 
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         internal object MemberwiseCopy() { return MemberwiseClone(); }
+
+        // The object itself, or the object a component is on.
+        internal GameObject Owner { get { return this as GameObject ?? ((Component)this).gameObject; } }
     }
 
     public sealed class GameObject : Object

@@ -274,6 +274,7 @@ public class ButtonScript : MonoBehaviour
         {
             RequestEventComplete("Play5");
             RequestEventReward("Play5");
+            PlayerPrefs.SetInt("Gameplay", 6);
         }
         GameManager.startbuttonclicksound = true;
         timestart = 1;
@@ -314,7 +315,7 @@ public class ButtonScript : MonoBehaviour
         Time.timeScale = 1;
         pausePanel.SetActive(false);
         normalPanel.SetActive(true);
-        puase = true;
+        puase = false;
     }
 
     public void RetryButton()

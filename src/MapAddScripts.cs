@@ -66,8 +66,7 @@ public class MapAddScripts : MonoBehaviour
         { 
             scoreText.SendMessage("scoreUp");
             // mapLevel runs from 1 to 100. With level 2 the bounds are 16 and 46: values under 16
-            // pick group 1, 17 to 45 pick group 2, and the rest, including exactly 16, pick group
-            // 3.
+            // pick group 1, 16 to 45 pick group 2, and the rest pick group 3.
             mapLevel = Random.Range(0, 100) + 1;
 
             if (mapLevel < 10 + ButtonScript.level * 3)
@@ -83,7 +82,7 @@ public class MapAddScripts : MonoBehaviour
                     Temp = pattenNum;
                 Maps_1[pattenNum].gameObject.SetActive(true);
             }
-            else if (10 + ButtonScript.level * 3 < mapLevel && mapLevel < 40 + ButtonScript.level * 3)
+            else if (10 + ButtonScript.level * 3 <= mapLevel && mapLevel < 40 + ButtonScript.level * 3)
             {
                 pattenNum = Random.Range(0, Map_2.childCount);
                 if (Temp == pattenNum)

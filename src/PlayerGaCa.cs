@@ -393,9 +393,8 @@ public class PlayerGaCa : MonoBehaviour {
             roll.transform.localPosition = Vector2.Lerp(Vector2.right * ROLL_OFFSET, to, rollCurve.Evaluate(transition));
 
             // indexNum / 8 is integer division, so 48 items give a 6 second spin and 20 items give
-            // 2 seconds. With fewer than 8 items the divisor is 0, the float division gives
-            // infinity, and the spin ends on its first frame.
-            transition += Time.deltaTime / (indexNum / 8);
+            // 2 seconds. Fewer than 8 items spin for 1 second.
+            transition += Time.deltaTime / Mathf.Max(1, indexNum / 8);
 
             if (transition > 1)
             {
@@ -616,11 +615,8 @@ public class PlayerGaCa : MonoBehaviour {
                         break;
 
                 }
+                OkBtnActive();
             }
-            // This runs on every frame while isRolling is true, including the frame that ends the
-            // spin, so many OkBtnActive calls are queued. Gacabool keeps the result sound to a
-            // single play. The integer delay follows the same rule as the spin length.
-            Invoke("OkBtnActive", indexNum / 8);
 
         }
 
@@ -628,8 +624,7 @@ public class PlayerGaCa : MonoBehaviour {
     }
 
     /// <summary>
-    /// Runs once per queued Invoke. The button and banner shows and the audio stop repeat
-    /// harmlessly. Gacabool limits the result sound to the first call.
+    /// Runs once, when the reel stops. Gacabool limits the result sound to the first call.
     /// </summary>
     void OkBtnActive()
     {

@@ -159,6 +159,7 @@ public class PlayerScripts : MonoBehaviour
             powermax = 3f;
         }
 
+        bool resumeTouch = playerRespwans;
         if (Input.touchCount > 0 && playerRespwans == true)
         {
             Time.timeScale = 1;
@@ -181,7 +182,7 @@ public class PlayerScripts : MonoBehaviour
             {
 
                 // The touch that resumes after a respawn does not start a drag.
-                if (playerRespwans == true) { }
+                if (resumeTouch == true) { }
                 else
                 {
                     Temp = Input.GetTouch(0).position;
@@ -278,7 +279,7 @@ public class PlayerScripts : MonoBehaviour
             GameStart = true;
         }
 
-        if (isHit == true && powermax < 0)
+        if (isHit == true && powermax < 0 && !ButtonScript.playerDie)
         {
             HealthScripts vivid = GetComponent<HealthScripts>();
 

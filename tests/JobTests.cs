@@ -280,6 +280,7 @@ public class JobTests : GameTest
         Assert.True(Obj("OK").activeSelf);
         Assert.True(Obj("Congratulation").activeSelf);
         Assert.Contains("sound: prize", Log);
+        Assert.True(Get<AudioSource>("PlayerGaCa").isPlaying);
         Run("click OK");
         Assert.Equal("Shop", SceneManager.GetActiveScene().name);
     }

@@ -195,8 +195,8 @@ public class RuleTests : GameTest
         PlayerPrefs.SetInt("Gameplay", 5);
         menu.GameScene();
         menu.GameScene();
-        Assert.Equal(5, Pref("Gameplay"));
-        Assert.Equal(4, EventManager.Events.Count(e => e.eventKey == "Play5"));
+        Assert.Equal(6, Pref("Gameplay"));
+        Assert.Equal(2, EventManager.Events.Count(e => e.eventKey == "Play5"));
     }
 
     [Fact]
@@ -230,8 +230,9 @@ public class RuleTests : GameTest
     public void WithEverythingOwnedTheReelPaysCoins()
     {
         Lottery(Items);
-        Run("wait 0.1");
+        Run("wait 1.1");
         Assert.Equal("Coin", Get<PlayerGaCa>("PlayerGaCa").giftname);
+        Assert.InRange(Obj("Coin").transform.position.x, -150, 150);
         Assert.Equal(100, Pref("money"));
         Assert.True(Obj("OK").activeSelf);
     }

@@ -4,7 +4,7 @@ public class BulletList : MonoBehaviour {
 	public ParticleSystem GranBuyEff;
 
 	/* 상품ID */
-	public const string noads = "playerobject";
+	public const string playerobject = "playerobject";
 	/* 인앱 스크립트 */
 	public GameObject inappmanager;
 
@@ -12,7 +12,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet1") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 1);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads,101);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject,101);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 101) {
 				instantiate(GranBuyEff, this.GetComponent<ShopButtonOnOff>().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet1", 1);
@@ -25,7 +25,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet2") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 2);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads,102);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject,102);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 102) {
 				instantiate(GranBuyEff, this.GetComponent<ShopButtonOnOff>().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet2", 1);
@@ -38,7 +38,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet3") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 3);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads,103);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject,103);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 103) {
 				instantiate(GranBuyEff, this.GetComponent<ShopButtonOnOff>().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet3", 1);
@@ -51,7 +51,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet4") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 4);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads,104);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject,104);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 104) {
 				instantiate(GranBuyEff, this.GetComponent<ShopButtonOnOff>().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet4", 1);
@@ -64,7 +64,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet5") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 5);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads,105);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject,105);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 105) {
 				instantiate(GranBuyEff, this.GetComponent<ShopButtonOnOff>().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet5", 1);
@@ -77,7 +77,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet6") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 6);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads,106);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject,106);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 106) {
 				instantiate(GranBuyEff, this.GetComponent<ShopButtonOnOff>().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet6", 1);
@@ -90,7 +90,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet7") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 7);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads,107);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject,107);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 107) {
 				instantiate(GranBuyEff, this.GetComponent<ShopButtonOnOff>().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet7", 1);
@@ -103,7 +103,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet8") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 8);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads,108);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject,108);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 108) {
 				instantiate(GranBuyEff, this.GetComponent<ShopButtonOnOff>().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet8", 1);
@@ -116,7 +116,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet9") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 9);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads,109);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject,109);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 109) {
 				instantiate(GranBuyEff, this.GetComponent<ShopButtonOnOff>().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet9", 1);
@@ -129,7 +129,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet10") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 10);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads, 110);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject, 110);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 110) {
 				instantiate (GranBuyEff, this.GetComponent<ShopButtonOnOff> ().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet10", 1);
@@ -142,7 +142,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet11") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 11);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads, 111);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject, 111);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 111) {
 				instantiate (GranBuyEff, this.GetComponent<ShopButtonOnOff> ().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet11", 1);
@@ -155,7 +155,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet12") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 12);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads, 112);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject, 112);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 112) {
 				instantiate (GranBuyEff, this.GetComponent<ShopButtonOnOff> ().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet12", 1);
@@ -168,7 +168,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet13") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 13);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads, 113);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject, 113);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 113) {
 				instantiate (GranBuyEff, this.GetComponent<ShopButtonOnOff> ().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet13", 1);
@@ -181,7 +181,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet14") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 14);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads, 114);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject, 114);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 114) {
 				instantiate (GranBuyEff, this.GetComponent<ShopButtonOnOff> ().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet14", 1);
@@ -194,7 +194,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet15") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 15);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads, 115);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject, 115);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 115) {
 				instantiate (GranBuyEff, this.GetComponent<ShopButtonOnOff> ().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet15", 1);
@@ -207,7 +207,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet16") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 16);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads, 116);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject, 116);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 116) {
 				instantiate (GranBuyEff, this.GetComponent<ShopButtonOnOff> ().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet16", 1);
@@ -220,7 +220,7 @@ public class BulletList : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Bullet17") == 1) {
 			PlayerPrefs.SetInt ("BulletSet", 17);
 		} else {
-			inappmanager.GetComponent<inappadd> ().addBuyproductID (noads, 117);
+			inappmanager.GetComponent<inappadd> ().addBuyproductID (playerobject, 117);
 			if (PlayerList.GcoinBuyobj && PlayerList.GcoinBuyobjNum == 117) {
 				instantiate (GranBuyEff, this.GetComponent<ShopButtonOnOff> ().ShopBtn.transform.position);
 				PlayerPrefs.SetInt ("Bullet17", 1);
@@ -231,7 +231,7 @@ public class BulletList : MonoBehaviour {
 
     private ParticleSystem instantiate(ParticleSystem prefab, Vector3 position)
     {
-		ParticleSystem newParticleSystem = Instantiate(prefab, position, Quaternion.identity) as ParticleSystem;
+		ParticleSystem newParticleSystem = Instantiate(prefab, position, Quaternion.identity);
 		Destroy(newParticleSystem.gameObject, newParticleSystem.main.duration);
 		return newParticleSystem;
 	}

@@ -24,7 +24,7 @@ public class PlayerList : MonoBehaviour
     /// The same product string goes to addBuyproductID for every slot; only the second argument
     /// tells the slots apart.
     /// </summary>
-    public const string noads = "playerobject";
+    public const string playerobject = "playerobject";
     //PlayerPrefs가 1일때는 이미 구매함
     //Player1On->버튼을 다시? 누를때, inap->addBuyproductID 불러옴
     public void Player1On()
@@ -38,7 +38,7 @@ public class PlayerList : MonoBehaviour
             
             // GcoinBuyobj is checked after this call, so a value set during the call is seen in
             // the same press.
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 1);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 1);
 
             // Unlocking only marks the slot as owned; "PlayerSet" is written on a later press,
             // through the first branch.
@@ -67,7 +67,7 @@ public class PlayerList : MonoBehaviour
         else
         {
            
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 2);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 2);
             // Debug output only, on every press of an unowned slot 2.
             print("!");
             if (GcoinBuyobj == true)
@@ -94,7 +94,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-             inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 3);
+             inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 3);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 3)
@@ -118,7 +118,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-             inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 4);
+             inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 4);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 4)
@@ -143,7 +143,7 @@ public class PlayerList : MonoBehaviour
         else
         {
            
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 5);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 5);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 5)
@@ -167,7 +167,7 @@ public class PlayerList : MonoBehaviour
         else
         {
             
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 6);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 6);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 6)
@@ -190,7 +190,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 7);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 7);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 7)
@@ -214,7 +214,7 @@ public class PlayerList : MonoBehaviour
         else
         {
           
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 8);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 8);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 8)
@@ -239,7 +239,7 @@ public class PlayerList : MonoBehaviour
         else
         {
           
-             inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 9);
+             inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 9);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 9)
@@ -263,7 +263,7 @@ public class PlayerList : MonoBehaviour
         else
         {
           
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 10);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 10);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 10)
@@ -287,7 +287,7 @@ public class PlayerList : MonoBehaviour
         else
         {
             
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 11);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 11);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 11)
@@ -311,7 +311,7 @@ public class PlayerList : MonoBehaviour
         else
         {
            
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 12);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 12);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 12)
@@ -335,7 +335,7 @@ public class PlayerList : MonoBehaviour
         else
         {
           
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 13);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 13);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 13)
@@ -359,7 +359,7 @@ public class PlayerList : MonoBehaviour
         else
         {
             
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 14);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 14);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 14)
@@ -382,7 +382,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 15);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 15);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 15)
@@ -405,7 +405,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-         inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 16);
+         inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 16);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 16)
@@ -429,7 +429,7 @@ public class PlayerList : MonoBehaviour
         else
         {
             
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 17);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 17);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 17)
@@ -452,7 +452,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 18);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 18);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 18)
@@ -475,7 +475,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 19);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 19);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 19)
@@ -498,7 +498,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 20);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 20);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 20)
@@ -522,7 +522,7 @@ public class PlayerList : MonoBehaviour
         else
         {
            
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 21);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 21);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 21)
@@ -545,7 +545,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 22);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 22);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 22)
@@ -569,7 +569,7 @@ public class PlayerList : MonoBehaviour
         else
         {
            
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 23);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 23);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 23)
@@ -592,7 +592,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 24);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 24);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 24)
@@ -615,7 +615,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 25);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 25);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 25)
@@ -639,7 +639,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 26);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 26);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 26)
@@ -663,7 +663,7 @@ public class PlayerList : MonoBehaviour
         else
         {
           
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 27);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 27);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 27)
@@ -686,7 +686,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 28);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 28);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 28)
@@ -710,7 +710,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 29);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 29);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 29)
@@ -733,7 +733,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 30);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 30);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 30)
@@ -758,7 +758,7 @@ public class PlayerList : MonoBehaviour
         }
         else
         {
-            inappmanager.GetComponent<inappadd>().addBuyproductID(noads, 31);
+            inappmanager.GetComponent<inappadd>().addBuyproductID(playerobject, 31);
             if (GcoinBuyobj == true)
             {
                 if (GcoinBuyobjNum == 31)

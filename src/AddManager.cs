@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class AddManager : MonoBehaviour
 {
-    public static bool PlayerRespwan;
+    public static bool PlayerRespawn;
     public static float GameOverAddtimer;
     public static int gameplay;
 
@@ -11,6 +11,6 @@ public class AddManager : MonoBehaviour
     /// </summary>
     public void RespwanButton()
     {
-        PlayerRespwan = true;
+        PlayerRespawn = true;
     }
 }

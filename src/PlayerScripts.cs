@@ -10,7 +10,7 @@ public class PlayerScripts : MonoBehaviour
     Vector3 playergo;
     float PlayerGoX;
     float PlayerGoY;
-    Vector2 Temp;
+    Vector2 lastTouch;
 
     public GameObject PlayerDie;
     public GameObject pausePanel;
@@ -19,7 +19,7 @@ public class PlayerScripts : MonoBehaviour
 
     public bool touchON;
     public static bool GameOver;
-    bool playerRespwans;
+    bool respawned;
     /// <summary>
     /// Invulnerability timer: hits count only while it is below 0. Respawn sets it to 3, which
     /// gives 3 seconds of protection.
@@ -149,9 +149,9 @@ public class PlayerScripts : MonoBehaviour
 
         // The respawn request is handled only while the death panel is up. Time stays frozen until
         // the next touch.
-        if (PlayerDie.activeSelf == true && AddManager.PlayerRespwan == true)
+        if (PlayerDie.activeSelf == true && AddManager.PlayerRespawn == true)
         {
-            playerRespwans = true;
+            respawned = true;
             PlayerDie.SetActive(false);
             normalPanel.SetActive(true);
             GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
@@ -159,13 +159,13 @@ public class PlayerScripts : MonoBehaviour
             powermax = 3f;
         }
 
-        bool resumeTouch = playerRespwans;
-        if (Input.touchCount > 0 && playerRespwans == true)
+        bool resumeTouch = respawned;
+        if (Input.touchCount > 0 && respawned == true)
         {
             Time.timeScale = 1;
             ButtonScript.playerDie = false;
-            playerRespwans = false;
-            AddManager.PlayerRespwan = false;
+            respawned = false;
+            AddManager.PlayerRespawn = false;
         }
 
         if (GameStart == true && Input.touchCount > 0)
@@ -185,8 +185,8 @@ public class PlayerScripts : MonoBehaviour
                 if (resumeTouch == true) { }
                 else
                 {
-                    Temp = Input.GetTouch(0).position;
-                    Temp = Camera.main.ScreenToWorldPoint(Temp);
+                    lastTouch = Input.GetTouch(0).position;
+                    lastTouch = Camera.main.ScreenToWorldPoint(lastTouch);
                     touchON = true;
                 }
             }
@@ -203,11 +203,11 @@ public class PlayerScripts : MonoBehaviour
                     {
                         thisPosition = transform.position;
                         touch = Input.GetTouch(0);
-                        Vector2 TempMoved = (Vector2)Camera.main.ScreenToWorldPoint(touch.position);
+                        Vector2 touchMoved = Camera.main.ScreenToWorldPoint(touch.position);
                         // The ship moves by the finger's delta, not to the finger, so it does not
                         // jump under the touch point.
-                        Vector2 dist = TempMoved - Temp;
-                        Temp = TempMoved;
+                        Vector2 dist = touchMoved - lastTouch;
+                        lastTouch = touchMoved;
                         transform.position = new Vector2((thisPosition.x + dist.x), (thisPosition.y + dist.y));
                     }
                 }
@@ -238,28 +238,26 @@ public class PlayerScripts : MonoBehaviour
         float distance = (transform.position - cam.position).z;
 
         float leftBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, distance)).x;
-        float RightBorder = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, distance)).x;
-        // Viewport y=0 is the bottom edge, so this is the lower clamp bound, and BottomBorder
-        // (y=1) is the upper one.
-        float topBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, distance)).y;
-        float BottomBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, distance)).y;
+        float rightBorder = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, distance)).x;
+        float bottomBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, distance)).y;
+        float topBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, distance)).y;
 
-        transform.position = new Vector3(Mathf.Clamp(transform.position.x, leftBorder, RightBorder), Mathf.Clamp(transform.position.y, topBorder, BottomBorder), transform.position.z);
+        transform.position = new Vector3(Mathf.Clamp(transform.position.x, leftBorder, rightBorder), Mathf.Clamp(transform.position.y, bottomBorder, topBorder), transform.position.z);
     }
 
     void OnTriggerEnter2D(Collider2D collision)
     {
         bool isHit = false;
-        EnemiesScripts em = collision.gameObject.GetComponent<EnemiesScripts>();
+        EnemiesScripts enemy = collision.gameObject.GetComponent<EnemiesScripts>();
 
-        if (em != null)
+        if (enemy != null)
         {
-            HealthScripts her = em.GetComponent<HealthScripts>();
+            HealthScripts enemyHealth = enemy.GetComponent<HealthScripts>();
 
-            if (her != null)
+            if (enemyHealth != null)
             {
                 // An enemy that touches the ship loses its full remaining hp.
-                her.Damage(her.hp);
+                enemyHealth.Damage(enemyHealth.hp);
             }
 
             isHit = true;
@@ -281,10 +279,10 @@ public class PlayerScripts : MonoBehaviour
 
         if (isHit == true && powermax < 0 && !ButtonScript.playerDie)
         {
-            HealthScripts vivid = GetComponent<HealthScripts>();
+            HealthScripts health = GetComponent<HealthScripts>();
 
 
-            if (vivid.hp == 1)
+            if (health.hp == 1)
             {
                 // GameOver is raised only once the shared timer reaches 300.
                 if (AddManager.GameOverAddtimer >= 300f)
@@ -309,9 +307,9 @@ public class PlayerScripts : MonoBehaviour
                 Invoke("playerdies", 1f);
                 AddManager.gameplay++;
             }
-            else if (vivid != null)
+            else if (health != null)
             {
-                vivid.Damage(1);
+                health.Damage(1);
             }
         }
     }

@@ -28,7 +28,7 @@ public abstract class GameTest : IDisposable
         FinshScore.moneyGet = true;
         ButtonScript.timestart = 0;
         ButtonScript.level = 0;
-        AddManager.PlayerRespwan = false;
+        AddManager.PlayerRespawn = false;
         PlayerList.GcoinBuyobj = false;
         GameManager.buttonclicksound = GameManager.startbuttonclicksound = GameManager.Enemyhitsound = GameManager.Enemydiesound = false;
         Google_Gran.m_StoreController = null;

@@ -29,7 +29,7 @@ public class PlayerGaCa : MonoBehaviour {
     AudioSource GacaAudio;
     public AudioClip GaCabgm;
     public AudioClip GaCasound;
-    bool Gacabool;
+    bool resultSoundPending;
 
     void Start () {
         // The audio source is created here, not set in the Inspector. It loops the background clip
@@ -37,20 +37,20 @@ public class PlayerGaCa : MonoBehaviour {
         GacaAudio = gameObject.AddComponent<AudioSource>();
         GacaAudio.clip = GaCabgm;
         GacaAudio.loop = true;
-        Gacabool = true;
+        resultSoundPending = true;
         // Music plays only when startSOUND is exactly 1. OkBtnActive uses the same check.
         if (PlayerPrefs.GetInt("startSOUND") == 1)
         {
             GacaAudio.Play();
         }
-        int Gachagacha = PlayerPrefs.GetInt("Gaca");
+        int visitCount = PlayerPrefs.GetInt("Gaca");
 
         // The counter stops at 49: once it reads 49 it is no longer raised, so events stop after
         // the 48th visit. PlayerPrefs.GetInt returns 0 for a missing key, so the first visit sends
         // nothing and stores 1. The shop_object1 events go out on the second visit.
-        if (Gachagacha <= 48)
+        if (visitCount <= 48)
         {
-            switch (Gachagacha)
+            switch (visitCount)
             {
                 // Only counts 1 to 10 and then 15, 20, 25, 30, 40 and 48 send a retention event.
                 // The other counts only increment.
@@ -105,8 +105,8 @@ public class PlayerGaCa : MonoBehaviour {
                     IgaworksUnityAOS.IgaworksUnityPluginAOS.Adbrix.retention("shop_object48");
                     break;
             }
-            Gachagacha += 1;
-            PlayerPrefs.SetInt("Gaca", Gachagacha);
+            visitCount += 1;
+            PlayerPrefs.SetInt("Gaca", visitCount);
         }
         texting = false;
         a = 0;
@@ -122,7 +122,7 @@ public class PlayerGaCa : MonoBehaviour {
         isRolling = false;
 
         GetObj = true;
-        List<int> int_List = new List<int>();
+        List<int> unownedList = new List<int>();
         // Child index i maps to an ownership key. Indices 0 to 30 map to Player1 to Player31, and
         // 31 to 47 map to Bullet1 to Bullet17. The hierarchy order under roll must keep this
         // mapping. Children past index 47 have no key and always stay on the reel.
@@ -327,7 +327,7 @@ public class PlayerGaCa : MonoBehaviour {
 
             if (GetObj)
             {
-                int_List.Add(i);
+                unownedList.Add(i);
             }
             else
             {
@@ -338,16 +338,16 @@ public class PlayerGaCa : MonoBehaviour {
         }
         // GaCas holds only the unowned items, in hierarchy order, before shuffling. indexNum sets
         // both the reel length and the spin time.
-        indexNum = int_List.Count;
+        indexNum = unownedList.Count;
         GaCas = new Transform[indexNum];
         for (int i = 0; i < indexNum; i++)
         {
-            GaCas[i] = rolls[int_List[i]];
+            GaCas[i] = rolls[unownedList[i]];
         }
 
         // If nothing is left to win, the spin is skipped and the confirm button shows at once.
         // Update then never pays coins, and giftname keeps whatever value it had before.
-        if (int_List.Count > 0)
+        if (unownedList.Count > 0)
         {
             isRolling = true;
         }
@@ -359,18 +359,18 @@ public class PlayerGaCa : MonoBehaviour {
 
         // The shuffle runs even when the list is empty; then both loops do nothing and offset
         // stays 0.
-        List<int> Selected_List = new List<int>();
+        List<int> unplacedList = new List<int>();
         for (int i = 0; i < indexNum; i++)
         {
-            Selected_List.Add(i);
+            unplacedList.Add(i);
         }
         for (int i = 0; i < indexNum; i++)
         {
             // Each pass draws one of the remaining positions in GaCas and removes it, so every
             // unowned item gets exactly one slot in random order. Random.Range with ints excludes
             // the upper bound. Remove by value works because the list holds each index once.
-            int select = Selected_List[Random.Range(0, Selected_List.Count)];
-            Selected_List.Remove(select);
+            int select = unplacedList[Random.Range(0, unplacedList.Count)];
+            unplacedList.Remove(select);
             // Items are laid out left to right, 300 apart: 0, 300, 600 and so on.
             GaCas[select].transform.localPosition = Vector2.right * offset;
             offset += ROLL_OFFSET;
@@ -605,13 +605,12 @@ public class PlayerGaCa : MonoBehaviour {
                         break;
                     
                     // Reached when the landed item's name has no case. It sets texting and adds
-                    // 100 coins, for example 250 becomes 350. The local a hides the field of the
-                    // same name.
+                    // 100 coins, for example 250 becomes 350.
                     default:
                         texting = true;
-                        int a = PlayerPrefs.GetInt("money");
-                        a = a + 100;
-                        PlayerPrefs.SetInt("money", a);
+                        int money = PlayerPrefs.GetInt("money");
+                        money = money + 100;
+                        PlayerPrefs.SetInt("money", money);
                         break;
 
                 }
@@ -624,7 +623,8 @@ public class PlayerGaCa : MonoBehaviour {
     }
 
     /// <summary>
-    /// Runs once, when the reel stops. Gacabool limits the result sound to the first call.
+    /// Runs once, when the reel stops. resultSoundPending limits the result sound to the first
+    /// call.
     /// </summary>
     void OkBtnActive()
     {
@@ -635,10 +635,10 @@ public class PlayerGaCa : MonoBehaviour {
         GacaAudio.Stop();
         GacaAudio.loop = false;
         GacaAudio.clip = GaCasound;
-        if (PlayerPrefs.GetInt("startSOUND") == 1 && Gacabool)
+        if (PlayerPrefs.GetInt("startSOUND") == 1 && resultSoundPending)
         {
             GacaAudio.Play();
-            Gacabool = false;
+            resultSoundPending = false;
         }
 
     }
@@ -649,8 +649,7 @@ public class PlayerGaCa : MonoBehaviour {
     /// </summary>
     ParticleSystem instantiate(ParticleSystem prefab, Vector3 position)
     {
-        ParticleSystem particle = Instantiate(prefab, position, Quaternion.identity);
-        return particle;
+        return Instantiate(prefab, position, Quaternion.identity);
     }
 
     

@@ -360,9 +360,9 @@ public class ButtonScript : MonoBehaviour
     public void PlayerGaCaButton()
     {
         GameManager.buttonclicksound = true;
-        int game = PlayerPrefs.GetInt("money");
-        game = game - 100;
-        PlayerPrefs.SetInt("money", game);
+        int money = PlayerPrefs.GetInt("money");
+        money = money - 100;
+        PlayerPrefs.SetInt("money", money);
         SceneManager.LoadScene("PlayerGaCa");
     }
     void LevelUP()
@@ -372,11 +372,11 @@ public class ButtonScript : MonoBehaviour
     
     public void RequestEventComplete(string eventKey)
     {
-        var result = granmonster.EventManager.EventComplete("YOUR_GRANMONSTER_SIGN_KEY", eventKey);
+        granmonster.EventManager.EventComplete("YOUR_GRANMONSTER_SIGN_KEY", eventKey);
     }
-    public void RequestEventReward(string eventkey)
+    public void RequestEventReward(string eventKey)
     {
-        var result = granmonster.EventManager.EventReward("YOUR_GRANMONSTER_SIGN_KEY", eventkey);
+        granmonster.EventManager.EventReward("YOUR_GRANMONSTER_SIGN_KEY", eventKey);
     }
 
 }

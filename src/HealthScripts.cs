@@ -13,16 +13,16 @@ public class HealthScripts : MonoBehaviour
     /// </summary>
     public void Damage(int damageCount)
     {
-        MoveScripts Enemy = GetComponent<MoveScripts>();
+        MoveScripts moveScript = GetComponent<MoveScripts>();
 
-        if (Enemy.Enemy == 3 && Enemy.RO)
+        if (moveScript.Enemy == 3 && moveScript.RO)
         {
             hp += damageCount;
         }
-        else if(Enemy.Enemy == 4 && Enemy.RO)
+        else if(moveScript.Enemy == 4 && moveScript.RO)
         {
                 Instantiate(EnemyShot, transform.position, new Quaternion(0, 0, 180, 0));
-                Enemy.RO = false;
+                moveScript.RO = false;
         }
         else
         {
@@ -33,7 +33,7 @@ public class HealthScripts : MonoBehaviour
             {
                 hp -= damageCount;
             }
-            else if (Enemy.Enemy != 12)
+            else if (moveScript.Enemy != 12)
             {
                 starthp -= damageCount;
             }
@@ -44,7 +44,7 @@ public class HealthScripts : MonoBehaviour
         if (hp <= 0 || starthp <= 0)
         {
             Invoke("enemydie",0.2f);
-            if (Enemy.Enemy == 120)
+            if (moveScript.Enemy == 120)
             {
                 Enemy12.transform.position = new Vector2(-100, 0);   
             }
@@ -56,7 +56,6 @@ public class HealthScripts : MonoBehaviour
     void OnTriggerEnter2D(Collider2D otherCollider)
     {
         ShotScripts shot = otherCollider.gameObject.GetComponent<ShotScripts>();
-        MoveScripts Enemy = GetComponent<MoveScripts>();
         if (shot != null)
         {
             // A shot hurts this object only when its side differs from isEnemy, so enemy shots

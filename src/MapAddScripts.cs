@@ -22,7 +22,7 @@ public class MapAddScripts : MonoBehaviour
     public Transform Player;
 
     Transform[] Players;
-    int Temp;
+    int lastPattenNum;
 
     void Start()
     {
@@ -73,35 +73,35 @@ public class MapAddScripts : MonoBehaviour
             {
                 pattenNum = Random.Range(0, Map_1.childCount);
                 // A repeat of the last pattern gets one redraw only, which may land on the same
-                // pattern again; Temp is shared by all three groups.
-                if (Temp == pattenNum)
+                // pattern again; lastPattenNum is shared by all three groups.
+                if (lastPattenNum == pattenNum)
                 {
                     pattenNum = Random.Range(0, Map_1.childCount);
                 }
                 else
-                    Temp = pattenNum;
+                    lastPattenNum = pattenNum;
                 Maps_1[pattenNum].gameObject.SetActive(true);
             }
             else if (10 + ButtonScript.level * 3 <= mapLevel && mapLevel < 40 + ButtonScript.level * 3)
             {
                 pattenNum = Random.Range(0, Map_2.childCount);
-                if (Temp == pattenNum)
+                if (lastPattenNum == pattenNum)
                 {
                     pattenNum = Random.Range(0, Map_2.childCount);
                 }
                 else
-                    Temp = pattenNum;
+                    lastPattenNum = pattenNum;
                 Maps_2[pattenNum].gameObject.SetActive(true);
             }
             else
             {
                 pattenNum = Random.Range(0, Map_3.childCount);
-                if (Temp == pattenNum)
+                if (lastPattenNum == pattenNum)
                 {
                     pattenNum = Random.Range(0, Map_3.childCount);
                 }
                 else
-                    Temp = pattenNum;
+                    lastPattenNum = pattenNum;
                 Maps_3[pattenNum].gameObject.SetActive(true);
             }
         }

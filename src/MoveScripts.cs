@@ -30,8 +30,8 @@ public class MoveScripts : MonoBehaviour
         deltaro = 0;
         if (Enemy == 3 || Enemy==4)
         {
-            // RoTa runs every 0.5 seconds starting after Invoketime.
-            InvokeRepeating("RoTa", Invoketime, 0.5f);
+            // ToggleSpin runs every 0.5 seconds starting after Invoketime.
+            InvokeRepeating("ToggleSpin", Invoketime, 0.5f);
         }
         if (Enemy == 5)
         {
@@ -113,7 +113,7 @@ public class MoveScripts : MonoBehaviour
     /// Off for two ticks and on for one: with a 0.5 second interval that is 1 second off and 0.5
     /// seconds spinning.
     /// </summary>
-    void RoTa()
+    void ToggleSpin()
     {
         if (RO == false)
         {

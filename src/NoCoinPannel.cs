@@ -10,7 +10,7 @@ using UnityEngine.Purchasing;
 /// </summary>
 public class NoCoinPannel : MonoBehaviour, IStoreListener
 {
-    private GrancoinShopManager.Exchange m_purchsingProductData;
+    private GrancoinShopManager.Exchange m_purchasingProductData;
     private string m_payload;
     public string GranmonsterGameKey = "YOUR_GRANMONSTER_GAME_KEY";
 
@@ -32,11 +32,9 @@ public class NoCoinPannel : MonoBehaviour, IStoreListener
     {
         var builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
         // Every exchange is registered as a consumable, so it can be bought again and again.
-        const ProductType type = ProductType.Consumable;
-
         foreach (var exchange in exchanges)
         {
-            builder.AddProduct(exchange.ExchangeKey, type);
+            builder.AddProduct(exchange.ExchangeKey, ProductType.Consumable);
         }
         UnityPurchasing.Initialize(this, builder);
     }
@@ -60,7 +58,7 @@ public class NoCoinPannel : MonoBehaviour, IStoreListener
         }
 
         // The exchange and payload are kept so the purchase result can be matched to them later.
-        m_purchsingProductData = exchange;
+        m_purchasingProductData = exchange;
         m_payload = payload;
         Google_Gran.m_StoreController.InitiatePurchase(product);
     }
@@ -86,7 +84,7 @@ public class NoCoinPannel : MonoBehaviour, IStoreListener
         return PurchaseProcessingResult.Complete;
     }
 
-    public void OnPurchaseFailed(Product product, PurchaseFailureReason failursReason)
+    public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
     {
     }
 

@@ -20,15 +20,15 @@ public class openwell : MonoBehaviour
             if (right)
             {
 
-                Vector3 Se = new Vector3(2f, 0f, 0f);
-                Se = Se * Time.deltaTime * ButtonScript.speed;
-                transform.Translate(Se);
+                Vector3 movement = new Vector3(2f, 0f, 0f);
+                movement = movement * Time.deltaTime * ButtonScript.speed;
+                transform.Translate(movement);
             }
             else if (!right)
             {
-                Vector3 Se = new Vector3(-2f, 0f, 0f);
-                Se = Se * Time.deltaTime * ButtonScript.speed;
-                transform.Translate(Se);
+                Vector3 movement = new Vector3(-2f, 0f, 0f);
+                movement = movement * Time.deltaTime * ButtonScript.speed;
+                transform.Translate(movement);
             }
     }
 }

@@ -60,9 +60,9 @@ public class ShopButtonOnOff : MonoBehaviour {
             // A missing "money" key reads as 0, so on a fresh save the lottery button starts
             // disabled. The value is read again every frame, so coins spent or earned elsewhere
             // show on the next Update without any event.
-            int check = PlayerPrefs.GetInt("money");
+            int money = PlayerPrefs.GetInt("money");
             // The threshold is inclusive: 100 coins enables the button, 99 does not.
-            if (check >= 100)
+            if (money >= 100)
             {
                 // This is written every frame while GacaBtn is on, so any other script that sets
                 // interactable on this button is overwritten on the next Update.

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test for each job in DESIGN.md's list, run from the title as the start runs it.</summary>
+/// <summary>One test for each of the game's jobs, run from the title as the start runs it.</summary>
 public class JobTests : GameTest
 {
     [Fact]
